@@ -1,0 +1,9 @@
+namespace CalibrationUtilityTool.CommonObject.CalibrationCases
+{
+    using System.Threading.Tasks;
+
+    public interface ICalibrationView : ICalibrationPlg
+    {
+        Task LoadCalibrationParameters();
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalibrationUtilityTool.CommonObject.CalibrationCases
+{
+    public interface IPluginMetadata
+    {
+        string TypeName { get; }
+    }
+}

@@ -1,0 +1,16 @@
+/*
+ * Holds one settable reference to an IGenralCalibrationSerializer in its Serializer property and
+ * nothing else.
+ */
+using CalibrationUtilityTool.CommonObject.DeviceMap;
+
+namespace CalibrationUtilityTool.CommonObject.Communication
+{
+    /// <summary>
+    /// Расширяет методы для класса <see cref="IDeviceCommunication"/>
+    /// </summary>
+    public class DeviceCommunicationExtension
+    {
+        public IGenralCalibrationSerializer Serializer { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalibrationUtilityTool.CommonObject.Communication
+{
+    public interface IDeviceService
+    {
+        string Name { get; }
+    }
+}

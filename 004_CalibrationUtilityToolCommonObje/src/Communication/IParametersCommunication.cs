@@ -1,0 +1,10 @@
+namespace CalibrationUtilityTool.CommonObject.Communication
+{
+    /// <summary>
+    /// Communication, keeping current index.
+    /// </summary>
+    public interface IParametersCommunication
+    {
+        object Id { get; }
+    }
+}

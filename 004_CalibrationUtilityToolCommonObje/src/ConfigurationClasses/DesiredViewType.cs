@@ -1,0 +1,8 @@
+namespace CalibrationUtilityTool.CommonObject.ConfigurationClasses
+{
+    public enum DesiredViewType
+    {
+        None = 0,
+        DecimalWithErrorCode = 1
+    }
+}

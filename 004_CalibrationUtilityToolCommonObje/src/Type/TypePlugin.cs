@@ -1,0 +1,8 @@
+namespace CalibrationUtilityTool.CommonObject.Type
+{
+    public enum TypePlugin
+    {
+        Calibrator,
+        Editor,
+    }
+}
