@@ -99,6 +99,23 @@ namespace CalibrationUtilityTool.Config
         public static readonly string LoggingPath = Path.Combine(ProgramDataPath, AppDataPath, LogDataPath);
 
         /// <summary>
+        /// Directory for unpacked calibration archives
+        /// ----
+        /// Папка для распакованных архивов калибровки
+        /// </summary>
+        public static readonly string TempPath = Path.Combine(ProgramDataPath, AppDataPath, @"Temp");
+        public static readonly string JsonTempPath = Path.Combine(TempPath, @"Json");
+        public static readonly string ImageTempPath = Path.Combine(TempPath, @"Images");
+
+        /// <summary>
+        /// Directories for calibration archives taken from the device and kept on the drive
+        /// ----
+        /// Папки для архивов калибровки, полученных с прибора и хранимых на накопителе
+        /// </summary>
+        public static readonly string CalibrationPath = Path.Combine(ProgramDataPath, AppDataPath, @"Calibration");
+        public static readonly string CalibrationArchivesPath = Path.Combine(ProgramDataPath, AppDataPath, @"CalibrationArchives");
+
+        /// <summary>
         /// Percentage range of device coefficient management
         /// ----
         /// Процентное отклонение для управления коэффициентами устройств

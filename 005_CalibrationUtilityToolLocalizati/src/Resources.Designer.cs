@@ -73,11 +73,29 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Адрес: {0}.
+        /// </summary>
+        public static string Address {
+            get {
+                return ResourceManager.GetString("Address", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Адрес:.
         /// </summary>
         public static string AddressTxt {
             get {
                 return ResourceManager.GetString("AddressTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Все каналы.
+        /// </summary>
+        public static string AllChannels {
+            get {
+                return ResourceManager.GetString("AllChannels", resourceCulture);
             }
         }
         
@@ -96,6 +114,24 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string ApplicationUnknownError {
             get {
                 return ResourceManager.GetString("ApplicationUnknownError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Применение коэффициентов.
+        /// </summary>
+        public static string ApplyingCoefficientsProcessTitle {
+            get {
+                return ResourceManager.GetString("ApplyingCoefficientsProcessTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Применение коэффициентов. Осталось {0} с.
+        /// </summary>
+        public static string ApplyingCoefficientsProcessTxt {
+            get {
+                return ResourceManager.GetString("ApplyingCoefficientsProcessTxt", resourceCulture);
             }
         }
         
@@ -127,11 +163,65 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Не удалось сохранить калибровочные коэффициенты {0} канала {1}.
+        /// </summary>
+        public static string CalibrationCoefficientsBackupError {
+            get {
+                return ResourceManager.GetString("CalibrationCoefficientsBackupError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Не удалось записать калибровочные коэффициенты {0} канала {1}.
+        /// </summary>
+        public static string CalibrationCoefficientsInitializeError {
+            get {
+                return ResourceManager.GetString("CalibrationCoefficientsInitializeError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Калибровка.
         /// </summary>
         public static string CalibrationPageTxt {
             get {
                 return ResourceManager.GetString("CalibrationPageTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной {0}. {1} {2} ({3}).
+        /// </summary>
+        public static string CalibrationPointRow {
+            get {
+                return ResourceManager.GetString("CalibrationPointRow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Нажмите «{0}», чтобы записать коэффициенты в прибор.
+        /// </summary>
+        public static string CalibrationResults_ActionToDo {
+            get {
+                return ResourceManager.GetString("CalibrationResults_ActionToDo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Датчик: {0}.
+        /// </summary>
+        public static string CalibrationResults_Sensor {
+            get {
+                return ResourceManager.GetString("CalibrationResults_Sensor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Калибровка точки выполнена успешно.
+        /// </summary>
+        public static string CalibrationSuccessNotification {
+            get {
+                return ResourceManager.GetString("CalibrationSuccessNotification", resourceCulture);
             }
         }
         
@@ -150,6 +240,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string CalibratorSelectorContainerTxt {
             get {
                 return ResourceManager.GetString("CalibratorSelectorContainerTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Отмена.
+        /// </summary>
+        public static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
             }
         }
         
@@ -479,11 +578,56 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Каналы.
+        /// </summary>
+        public static string Channels {
+            get {
+                return ResourceManager.GetString("Channels", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Количество каналов: {0}.
+        /// </summary>
+        public static string ChannelsCount {
+            get {
+                return ResourceManager.GetString("ChannelsCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Не удалось сохранить настройки канала {0}.
+        /// </summary>
+        public static string ChannelSettingsBackupError {
+            get {
+                return ResourceManager.GetString("ChannelSettingsBackupError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Канал:.
         /// </summary>
         public static string ChannelTxt {
             get {
                 return ResourceManager.GetString("ChannelTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Значение коэффициента выходит за допускаемую погрешность {0} (канал {1}).
+        /// </summary>
+        public static string CoefficientErrorToolTip {
+            get {
+                return ResourceManager.GetString("CoefficientErrorToolTip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Коэффициент {0}.
+        /// </summary>
+        public static string CoefficientTxt {
+            get {
+                return ResourceManager.GetString("CoefficientTxt", resourceCulture);
             }
         }
         
@@ -556,6 +700,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string ConfigurationProtocol_AdjusterUnknownError {
             get {
                 return ResourceManager.GetString("ConfigurationProtocol_AdjusterUnknownError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Архив калибровки устройства не найден.
+        /// </summary>
+        public static string ConfigurationProtocol_ArchiveWasNotFound {
+            get {
+                return ResourceManager.GetString("ConfigurationProtocol_ArchiveWasNotFound", resourceCulture);
             }
         }
         
@@ -974,6 +1127,24 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Точка {0} {1}, канал {2}.
+        /// </summary>
+        public static string CurrentCalibrationInfo {
+            get {
+                return ResourceManager.GetString("CurrentCalibrationInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Датчик: {0}, канал: {1}.
+        /// </summary>
+        public static string CurrentSensorChannelInfoTxt {
+            get {
+                return ResourceManager.GetString("CurrentSensorChannelInfoTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Адрес.
         /// </summary>
         public static string DeviceAddressInfoTxt {
@@ -988,6 +1159,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string DeviceFileCoefficientNotFoundError {
             get {
                 return ResourceManager.GetString("DeviceFileCoefficientNotFoundError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Идентификатор: {0}.
+        /// </summary>
+        public static string DeviceId {
+            get {
+                return ResourceManager.GetString("DeviceId", resourceCulture);
             }
         }
         
@@ -1046,6 +1226,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка.
+        /// </summary>
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Выберите файл кейса.
         /// </summary>
         public static string ExportDialogTitle {
@@ -1060,6 +1249,69 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string FileNotFoundError {
             get {
                 return ResourceManager.GetString("FileNotFoundError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Завершить.
+        /// </summary>
+        public static string Finish {
+            get {
+                return ResourceManager.GetString("Finish", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подайте на вход канала {0} сигнал {1} {2} и введите значение, измеренное средством измерения.
+        /// </summary>
+        public static string FirstStepMeasuringSignalInputsCaseTxt {
+            get {
+                return ResourceManager.GetString("FirstStepMeasuringSignalInputsCaseTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Измерьте сигнал на выходе канала {0} ({1} {2}) и введите измеренное значение.
+        /// </summary>
+        public static string FirstStepMeasuringSignalOutputsCaseTxt {
+            get {
+                return ResourceManager.GetString("FirstStepMeasuringSignalOutputsCaseTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подайте на вход канала {0} эталонный сигнал {1} {2}.
+        /// </summary>
+        public static string FirstStepReferenceSignalCaseTxt {
+            get {
+                return ResourceManager.GetString("FirstStepReferenceSignalCaseTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подключите к каналу {0} сопротивление {1} {2} и введите значение, измеренное средством измерения.
+        /// </summary>
+        public static string FirstStepRMeasuringSignalCaseTxt {
+            get {
+                return ResourceManager.GetString("FirstStepRMeasuringSignalCaseTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подключите к каналу {0} эталонное сопротивление {1} {2}.
+        /// </summary>
+        public static string FirstStepRReferenceSignalCaseTxt {
+            get {
+                return ResourceManager.GetString("FirstStepRReferenceSignalCaseTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подключите к каналу {0} эталонный термометр.
+        /// </summary>
+        public static string FirstStepTCJReferenceSignalCaseTxt {
+            get {
+                return ResourceManager.GetString("FirstStepTCJReferenceSignalCaseTxt", resourceCulture);
             }
         }
         
@@ -1156,11 +1408,56 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Введите значение сигнала.
+        /// </summary>
+        public static string InputSignalTip {
+            get {
+                return ResourceManager.GetString("InputSignalTip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной mA.
         /// </summary>
         public static string mA {
             get {
                 return ResourceManager.GetString("mA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Измеренное значение, {0}.
+        /// </summary>
+        public static string MeasuredValueTxt {
+            get {
+                return ResourceManager.GetString("MeasuredValueTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной С измерением сигнала.
+        /// </summary>
+        public static string MeasuringSignalCase {
+            get {
+                return ResourceManager.GetString("MeasuringSignalCase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Измерение сигнала.
+        /// </summary>
+        public static string MeasuringSignalProcessTitle {
+            get {
+                return ResourceManager.GetString("MeasuringSignalProcessTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Измерение сигнала. Осталось {0} с.
+        /// </summary>
+        public static string MeasuringSignalProcessTxt {
+            get {
+                return ResourceManager.GetString("MeasuringSignalProcessTxt", resourceCulture);
             }
         }
         
@@ -1188,6 +1485,42 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string NetworkSettingsTxt {
             get {
                 return ResourceManager.GetString("NetworkSettingsTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Далее.
+        /// </summary>
+        public static string Next {
+            get {
+                return ResourceManager.GetString("Next", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Архив калибровки устройства повреждён.
+        /// </summary>
+        public static string NotificationArchiveFileError {
+            get {
+                return ResourceManager.GetString("NotificationArchiveFileError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Не удалось рассчитать калибровочные коэффициенты.
+        /// </summary>
+        public static string NotificationCalculationErrorMessage {
+            get {
+                return ResourceManager.GetString("NotificationCalculationErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка расчёта.
+        /// </summary>
+        public static string NotificationCalculationErrorTitle {
+            get {
+                return ResourceManager.GetString("NotificationCalculationErrorTitle", resourceCulture);
             }
         }
         
@@ -1448,6 +1781,33 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка.
+        /// </summary>
+        public static string NotificationErrorHeader {
+            get {
+                return ResourceManager.GetString("NotificationErrorHeader", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Не удалось подготовить канал к калибровке.
+        /// </summary>
+        public static string NotificationInitializeErrorMessage {
+            get {
+                return ResourceManager.GetString("NotificationInitializeErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка подготовки канала.
+        /// </summary>
+        public static string NotificationInitializeErrorTitle {
+            get {
+                return ResourceManager.GetString("NotificationInitializeErrorTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Подробное описание ошибки записано в папку: .
         /// </summary>
         public static string NotificationPluginLoadExceptionMessage {
@@ -1462,6 +1822,42 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string NotificationPluginToolLoadExceptionMessage {
             get {
                 return ResourceManager.GetString("NotificationPluginToolLoadExceptionMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Не удалось записать коэффициенты каналов: {0}.
+        /// </summary>
+        public static string NotificationSetCoefficientsErrorMessage {
+            get {
+                return ResourceManager.GetString("NotificationSetCoefficientsErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка записи коэффициентов.
+        /// </summary>
+        public static string NotificationSetCoefficientsErrorTitle {
+            get {
+                return ResourceManager.GetString("NotificationSetCoefficientsErrorTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Коэффициенты каналов {0} записаны в прибор {1}.
+        /// </summary>
+        public static string NotificationSetCoefficientsSuccessMessage {
+            get {
+                return ResourceManager.GetString("NotificationSetCoefficientsSuccessMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Коэффициенты записаны.
+        /// </summary>
+        public static string NotificationSetCoefficientsSuccessTitle {
+            get {
+                return ResourceManager.GetString("NotificationSetCoefficientsSuccessTitle", resourceCulture);
             }
         }
         
@@ -1504,6 +1900,60 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Для каждого канала.
+        /// </summary>
+        public static string PerChannel {
+            get {
+                return ResourceManager.GetString("PerChannel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка калибровки точки {0} {1}, канал {2}.
+        /// </summary>
+        public static string PointCalibrationErrorTitle {
+            get {
+                return ResourceManager.GetString("PointCalibrationErrorTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подключите к каналу {0}: {1}.
+        /// </summary>
+        public static string PointCalibrationFirstStep {
+            get {
+                return ResourceManager.GetString("PointCalibrationFirstStep", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Установите на {0} значение {1} {2}.
+        /// </summary>
+        public static string PointCalibrationMeasurerStep {
+            get {
+                return ResourceManager.GetString("PointCalibrationMeasurerStep", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Подключите сопротивление {0} {1}.
+        /// </summary>
+        public static string PointCalibrationResistorStep {
+            get {
+                return ResourceManager.GetString("PointCalibrationResistorStep", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Калибровка завершена. Нажмите «{0}».
+        /// </summary>
+        public static string PointsCalibrationSuccessMessage {
+            get {
+                return ResourceManager.GetString("PointsCalibrationSuccessMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Параметры протокола.
         /// </summary>
         public static string ProtocolSettingsTxt {
@@ -1518,6 +1968,24 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string ProtocolTxt {
             get {
                 return ResourceManager.GetString("ProtocolTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Рекомендуемое оборудование: {0}.
+        /// </summary>
+        public static string RecommendedEquipment {
+            get {
+                return ResourceManager.GetString("RecommendedEquipment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной С эталонным сигналом.
+        /// </summary>
+        public static string ReferenceSignalCase {
+            get {
+                return ResourceManager.GetString("ReferenceSignalCase", resourceCulture);
             }
         }
         
@@ -1540,11 +2008,110 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Дождитесь установления температуры и нажмите «{0}».
+        /// </summary>
+        public static string SecondStepTCJTxt {
+            get {
+                return ResourceManager.GetString("SecondStepTCJTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Нажмите «{0}».
+        /// </summary>
+        public static string SecondStepTxt {
+            get {
+                return ResourceManager.GetString("SecondStepTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Общая.
+        /// </summary>
+        public static string Shared {
+            get {
+                return ResourceManager.GetString("Shared", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Значение сигнала: {0}.
+        /// </summary>
+        public static string SignalErrorAdditionalInfoText {
+            get {
+                return ResourceManager.GetString("SignalErrorAdditionalInfoText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Скрыть подробности.
+        /// </summary>
+        public static string SignalErrorCloseAdditionalInfo {
+            get {
+                return ResourceManager.GetString("SignalErrorCloseAdditionalInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Показать подробности.
+        /// </summary>
+        public static string SignalErrorShowAdditionalInfo {
+            get {
+                return ResourceManager.GetString("SignalErrorShowAdditionalInfo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка чтения сигнала: {0}.
+        /// </summary>
+        public static string SignalReadError {
+            get {
+                return ResourceManager.GetString("SignalReadError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Ошибка установки сигнала: {0}.
+        /// </summary>
+        public static string SignalSetError {
+            get {
+                return ResourceManager.GetString("SignalSetError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Шаг {0} из {1}.
+        /// </summary>
+        public static string StepInfoTxt {
+            get {
+                return ResourceManager.GetString("StepInfoTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Нажмите «{0}» для завершения.
+        /// </summary>
+        public static string ThirdStepTCJTxt {
+            get {
+                return ResourceManager.GetString("ThirdStepTCJTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной uA.
         /// </summary>
         public static string uA {
             get {
                 return ResourceManager.GetString("uA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Неподдерживаемый код регистра: {0}.
+        /// </summary>
+        public static string UnsupportedRegisterCodeError {
+            get {
+                return ResourceManager.GetString("UnsupportedRegisterCodeError", resourceCulture);
             }
         }
         
@@ -1572,6 +2139,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string V {
             get {
                 return ResourceManager.GetString("V", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Калибровочные коэффициенты.
+        /// </summary>
+        public static string ViewCalibrationCoefficientsTxt {
+            get {
+                return ResourceManager.GetString("ViewCalibrationCoefficientsTxt", resourceCulture);
             }
         }
         

@@ -3,6 +3,8 @@ using System.IO;
 
 namespace CalibrationUtilityTool.CommonTools.Serialization
 {
+    using Config = CalibrationUtilityTool.Config;
+
     public static class Cleaner
     {
         public static void Clear()

@@ -9,6 +9,8 @@ using CalibrationUtilityTool.Localization.Properties;
 
 namespace CalibrationUtilityTool.CommonTools.Serialization
 {
+    using Config = CalibrationUtilityTool.Config;
+
     public class ZipManager : IArchiveManager
     {
         private const string ZipExt = ".zip";
