@@ -67,6 +67,11 @@ namespace CalibrationUtilityTool.CommonObject
         public ParameterCatalogue RootParameterCatalogue { get; private set; }
 
         /// <summary>
+        /// Дерево калибровки устройства
+        /// </summary>
+        public Calibration.Configuration.CalibrationTree.CalibrationTree CalibrationTree { get; set; }
+
+        /// <summary>
         /// Название типа устройства
         /// </summary>
         public string DeviceName => DeviceCommunication?.Dev ?? string.Empty;

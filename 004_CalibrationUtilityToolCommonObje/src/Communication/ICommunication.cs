@@ -37,5 +37,9 @@ namespace CalibrationUtilityTool.CommonObject.Communication
         ContentControl FindDeviceContentControl { get; }
 
         ContentControl CommonProtocolView { get; }
+
+        ContentControl PortContentControl { get; }
+
+        bool CanSearchDevice { get; }
     }
 }

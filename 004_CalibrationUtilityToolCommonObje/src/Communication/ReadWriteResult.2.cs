@@ -4,17 +4,19 @@ namespace CalibrationUtilityTool.CommonObject.Communication
 
     using CalibrationUtilityTool.CommonObject.ConfigurationClasses;
 
-    public class ReadWriteResult
+    public partial class ReadWriteResult
     {
         public IEnumerable<Parameter> NotWrittenParameters { get; set; }
-
-        public ReadWriteStatus Status { get; set; }
     }
 
     public enum ReadWriteStatus
     {
         Success,
         Fail,
-        PartialSuccess
+        PartialSuccess,
+        Failed,
+        Canceled,
+        Aborted,
+        Error
     }
 }

@@ -12,7 +12,7 @@ namespace CalibrationUtilityTool.CommonObject.Communication
     /// <summary>
     /// Результат записи/считывания контроллера
     /// </summary>
-    public class ReadWriteResult
+    public partial class ReadWriteResult
     {
         /// <summary>
         /// Конструктор
