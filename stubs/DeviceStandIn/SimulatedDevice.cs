@@ -96,13 +96,11 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// A value as the device holds it for the element type; text that is no number, such as an
-        /// error code, stays text
+        /// A value as the device holds it for the element type; for a decimal, text that is no
+        /// number, such as an error code, stays text
         /// </summary>
         private static object Typed(object value, ElementType type)
         {
-            if (value is string text && !double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
-                return text;
             switch (type)
             {
                 case ElementType.Unsigned:
@@ -110,7 +108,9 @@ namespace DeviceStandIn
                 case ElementType.Signed:
                     return System.Convert.ToInt32(value, CultureInfo.InvariantCulture);
                 default:
-                    return System.Convert.ToSingle(value, CultureInfo.InvariantCulture);
+                    return value is string text && !double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _)
+                        ? text
+                        : (object)System.Convert.ToSingle(value, CultureInfo.InvariantCulture);
             }
         }
 

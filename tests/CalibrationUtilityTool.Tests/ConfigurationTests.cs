@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using Calibration.Configuration.CalibrationTree;
 using CalibrationUtilityTool.CommonObject.Communication;
 using CalibrationUtilityTool.CommonObject.ConfigurationClasses;
 using CalibrationUtilityTool.CommonObject.Services;
 using CalibrationUtilityTool.Config;
+using CalibrationUtilityTool.Configurations;
 using Xunit;
 
 namespace CalibrationUtilityTool.Tests
@@ -16,17 +16,12 @@ namespace CalibrationUtilityTool.Tests
         public const string DeviceName = "TMC-8";
 
         /// <summary>
-        /// Puts the calibration archive that the program ships where ZipManager looks for it.
+        /// Puts the calibration archive that the program ships where ZipManager looks for it, as
+        /// the program does at start
         /// </summary>
         public static void InstallShippedArchive()
         {
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "003_CalibrationUtilityTool")))
-                root = Path.GetDirectoryName(root);
-            Directory.CreateDirectory(Default.CalibrationArchivesPath);
-            var archive = Path.Combine(Default.CalibrationArchivesPath, DeviceName + ".zip");
-            File.Delete(archive);
-            ZipFile.CreateFromDirectory(Path.Combine(root, "003_CalibrationUtilityTool", "CalibrationArchives", DeviceName), archive);
+            Extractor.ExtractResources();
         }
 
         public static CalibrationTree LoadShippedTree()
@@ -46,7 +41,8 @@ namespace CalibrationUtilityTool.Tests
             Assert.Equal(new[] { typeof(SensorTimeout), typeof(Calibration.Configuration.CalibrationTree.Base.ChannelSetting), typeof(AinL), typeof(AinH) }, channel.Settings.Select(s => s.GetType()));
             Assert.Equal(new[] { 1.0, 9.0 }, channel.CalibrationAlgorithm.CalibrationPoints.Select(p => p.Value));
             var b = channel.CalibrationAlgorithm.CalibrationCoefficients[1];
-            Assert.Equal(("b", 0.5, "Container system rule", 2), (b.Name, b.Error, b.AccessRule.Type, b.AccessRule.AccessParameter.AccessCode.Param3));
+            Assert.Equal(("b", "Container system rule", 2), (b.Name, b.AccessRule.Type, b.AccessRule.AccessParameter.AccessCode.Param3));
+            Assert.Equal(0.05, b.Error, 12);
             Assert.IsType<SignalSetting>(tree.Outputs.Sensors[0].Channels[0].Settings[0]);
             Assert.Equal(new[] { "channel", "point" }, tree.PointsInputs.Registers.Select(r => r.Type));
             Assert.True(File.Exists(Path.Combine(Default.ImageTempPath, "U_reference.svg")));

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Calibration.Configuration.CalibrationTree;
+using Calibration.Configuration.CalibrationTree.Base;
 using CalibrationUtilityTool.CommonObject;
 using CalibrationUtilityTool.CommonObject.Exceptions;
 using CalibrationUtilityTool.CommonTools;
@@ -88,12 +89,11 @@ namespace CalibrationUtilityTool.Tests
             var settings = device.CalibrationTree.Inputs.Sensors[0].Channels[0].Settings;
             settings.OfType<AinH>().Single().Value = 20000;
             settings.OfType<AinL>().Single().Value = 4000;
-            var result = await device.WriteParameters(settings.Where(s => s.Communication != null));
-            Assert.Equal(3, result.UpdatedParameters.Count);
+            var result = await device.WriteParameters(settings);
+            Assert.Equal(4, result.UpdatedParameters.Count);
 
-            var values = await device.ReadParameters(settings);
-            Assert.Equal(new object[] { 0u, 4000f, 20000f }, values.Values);
-            Assert.DoesNotContain(values.Keys, p => p.Name.Contains("settling"));
+            var values = await device.ReadParameters(settings.Concat(new[] { new ChannelSetting { Name = "not on the device" } }));
+            Assert.Equal(new object[] { 200u, 0u, 4000f, 20000f }, values.Values);
         }
     }
 }

@@ -3,6 +3,7 @@
  * composition, the channel currently chosen, and the connected device. The class is exported so
  * MEF can hand it to importers. It offers property-change notification for bindings.
  */
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
@@ -11,7 +12,9 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using CalibrationUtilityTool.Annotations;
 using CalibrationUtilityTool.CommonObject;
+using CalibrationUtilityTool.CommonObject.CalibrationCases;
 using CalibrationUtilityTool.CommonObject.Communication;
+using CalibrationUtilityTool.CommonObject.ConfigurationClasses;
 using CalibrationUtilityTool.Configurations;
 using CalibrationUtilityTool.Config.Logging;
 
@@ -31,6 +34,15 @@ namespace CalibrationUtilityTool.Models
         public Device Device { get; set; }
         public ICommunication Communication { get; set; }
         public IEnumerable<ICommunication> Communications => _communications;
+
+        [ImportMany]
+        public IEnumerable<Lazy<ICalibrationCaseToolModule, IPluginMetadata>> CalibrationCasesTool { get; set; }
+        [ImportMany]
+        public IEnumerable<Lazy<ICalibrationCaseModule, IPluginMetadata>> CalibrationCases { get; set; }
+        [Import(AllowDefault = true)]
+        public ICalibrationCaseManager CalibrationCaseManager { get; set; }
+        [Import(AllowDefault = true)]
+        public IDeviceMatchingService DeviceMatchingService { get; set; }
 
         #endregion
 

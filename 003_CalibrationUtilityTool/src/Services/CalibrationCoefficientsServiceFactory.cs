@@ -1,11 +1,7 @@
 #region Using Directives
 
-using CalibrationUtilityTool.CommonResources.Managers.Base;
-using CalibrationUtilityTool.CommonResources.Models.FileManagers;
 using CalibrationUtilityTool.DataTypes;
-using CalibrationUtilityTool.Managers.Interfaces;
 using CalibrationUtilityTool.Services.Interfaces;
-using CalibrationUtilityTool.Temporary;
 using CalibrationUtilityTool.CommonObject;
 
 #endregion

@@ -1,0 +1,7 @@
+namespace CalibrationUtilityTool.Services.Interfaces
+{
+    public interface ISignalErrorsAnalyzer
+    {
+        bool IsSignalError(object signalValue);
+    }
+}
