@@ -19,12 +19,12 @@ namespace CalibrationUtilityTool.Tests
         /// Puts the calibration archive that the program ships where ZipManager looks for it, as
         /// the program does at start
         /// </summary>
-        public static void InstallShippedArchive()
+        internal static void InstallShippedArchive()
         {
             Extractor.ExtractResources();
         }
 
-        public static CalibrationTree LoadShippedTree()
+        internal static CalibrationTree LoadShippedTree()
         {
             InstallShippedArchive();
             return new CalibrationConfigurationManager("en").LookForConfiguration(DeviceName);

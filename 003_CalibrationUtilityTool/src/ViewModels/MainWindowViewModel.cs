@@ -271,7 +271,15 @@ namespace CalibrationUtilityTool.ViewModels
                 IsEnabled = !_options.IsEmbedded
             });
             ToolbarConnectionItems = new ObservableCollection<MenuButtonViewModel> { CommunicationSetupButton };
-            ConnectionGroups = new ObservableCollection<PageGroupViewModel> { new PageGroupViewModel(ToolbarConnectionItems, string.Empty) };
+            ViewCalibrationCoefficientsButton = ViewModelSource.Create(() => new MenuButtonViewModel
+            {
+                Command = new DelegateCommand(ViewCalibrationCoefficients, () => Model?.Device?.IsDeviceOnline == true && !CalibratorInProgress, true),
+                Title = Resources.ViewCalibrationCoefficientsTxt,
+                EnabledTooltip = $"{Resources.ViewCalibrationCoefficientsTxt}" + "\n" + Resources.ViewCalibrationTooltip,
+                IsVisible = true
+            });
+            ToolbarCalibrationItems = new ObservableCollection<MenuButtonViewModel> { ViewCalibrationCoefficientsButton };
+            ConnectionGroups = new ObservableCollection<PageGroupViewModel> { new PageGroupViewModel(ToolbarConnectionItems, string.Empty), new PageGroupViewModel(ToolbarCalibrationItems, string.Empty) };
             ConnectionPage = new PageViewModel(ConnectionGroups, Resources.CalibrationPageTxt) { IsVisible = !_options.IsEmbedded };
             ToolBarMainPages = new ObservableCollection<PageViewModel> { ConnectionPage };
             ToolBarPages = new ObservableCollection<CategoryViewModel> { new CategoryViewModel(ToolBarMainPages, string.Empty) };
@@ -410,13 +418,15 @@ namespace CalibrationUtilityTool.ViewModels
                     }
                 }
             }
-            catch (CryptographicException)
+            catch (Exception ex) when ((ex as AggregateException)?.InnerException is CryptographicException)
             {
                 NotificationService.CreateCustomNotification(
                     new NotificationViewModel(Resources.NotificationDevicePasswordErrorTitle, Resources.NotificationDevicePasswordErrorMessage)).ShowAsync();
             }
             catch (Exception ex)
             {
+                // Retry.Do reports the failure of every try together.
+                ex = (ex as AggregateException)?.InnerException ?? ex;
                 // Device may still be null if the failure happened before a device was assigned.
                 if (Model.Device != null)
                 {

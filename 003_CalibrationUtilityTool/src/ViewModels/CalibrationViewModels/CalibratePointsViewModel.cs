@@ -1,5 +1,4 @@
 using CalibrationUtilityTool.Config.Logging;
-using CalibrationUtilityTool.ViewModels.commandMenu;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using System;
@@ -15,7 +14,6 @@ using UIThemes;
 using System.Globalization;
 using DevExpress.Mvvm.DataAnnotations;
 using Calibration.Configuration;
-using CalibrationUtilityTool.CommonTools.Extensions;
 using CalibrationUtilityTool.ViewModels.CommunicationViewModels;
 
 namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
