@@ -78,10 +78,6 @@ namespace CalibrationUtilityTool.Managers
 					: ScalingFactory.GetInstance(scalingType, Device.CalibrationTree, SelectedSensor, CurrentChannelName, IoType).Scale(measuredValue);
 				return true;
 			}
-			catch (SignalServiceException ex)
-			{
-				JalmenexLogging.LogErrorException(type, "GetSignal", string.Format(Resources.SignalReadError, ex.Message), ex, CurrentChannelName);
-			}
 			catch (Exception ex)
 			{
 				JalmenexLogging.LogErrorException(type, "GetSignal", string.Format(Resources.SignalReadError, ex.Message), ex, CurrentChannelName);
@@ -103,10 +99,6 @@ namespace CalibrationUtilityTool.Managers
 				await new SignalService(Device).SetSignalAsync(new[] { signalSetting });
 				calibrationCoefficients[pointIndex].YValue = calibrationPoint.Value;
 				return true;
-			}
-			catch (SignalServiceException ex)
-			{
-				JalmenexLogging.LogErrorException(type, "SetSignal", string.Format(Resources.SignalSetError, ex.Message), ex, CurrentChannelName);
 			}
 			catch (Exception ex)
 			{
