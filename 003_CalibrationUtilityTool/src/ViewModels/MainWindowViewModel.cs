@@ -273,7 +273,7 @@ namespace CalibrationUtilityTool.ViewModels
             ToolbarConnectionItems = new ObservableCollection<MenuButtonViewModel> { CommunicationSetupButton };
             ViewCalibrationCoefficientsButton = ViewModelSource.Create(() => new MenuButtonViewModel
             {
-                Command = new DelegateCommand(ViewCalibrationCoefficients, () => Model?.Device?.IsDeviceOnline == true && !CalibratorInProgress, true),
+                Command = new DelegateCommand(ViewCalibrationCoefficients, () => Model != null && Model.Device != null && Model.Device.IsDeviceOnline && !CalibratorInProgress, true),
                 Title = Resources.ViewCalibrationCoefficientsTxt,
                 EnabledTooltip = $"{Resources.ViewCalibrationCoefficientsTxt}" + "\n" + Resources.ViewCalibrationTooltip,
                 IsVisible = true

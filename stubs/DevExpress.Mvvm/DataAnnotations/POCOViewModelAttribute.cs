@@ -1,5 +1,5 @@
-// Stand-in for DevExpress MVVM: DevExpress.Mvvm.DataAnnotations.POCOViewModelAttribute. Only a
-// marker here: ViewModelSource generates no proxy, so nothing reads it.
+// Stand-in for DevExpress MVVM: DevExpress.Mvvm.DataAnnotations.POCOViewModelAttribute. The
+// subclass that ViewModelSource builds also raises PropertyChanging where it asks for it.
 using System;
 
 namespace DevExpress.Mvvm.DataAnnotations

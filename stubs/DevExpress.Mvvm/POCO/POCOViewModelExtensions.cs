@@ -8,17 +8,24 @@ namespace DevExpress.Mvvm.POCO
 {
     public static class POCOViewModelExtensions
     {
-        /// <summary>Raises PropertyChanged on a ViewModelBase; any other object has nothing to raise.</summary>
+        /// <summary>Raises PropertyChanged on a ViewModelBase or on a view model that ViewModelSource built.</summary>
         public static void RaisePropertyChanged<T, TProperty>(this T viewModel, Expression<Func<T, TProperty>> propertyExpression)
         {
-            if (viewModel is ViewModelBase notifying)
-                notifying.RaisePropertyChanged(ExpressionHelper.GetPropertyName(propertyExpression));
+            var propertyName = ExpressionHelper.GetPropertyName(propertyExpression);
+            if (viewModel is IPOCOViewModel proxy) proxy.RaisePropertyChanged(propertyName);
+            else (viewModel as ViewModelBase)?.RaisePropertyChanged(propertyName);
         }
 
         /// <summary>
-        /// The view model's own services (ISupportServices, or those a DialogService handed it), then
+        /// The view model's own services (ISupportServices), then
         /// those of its ISupportParentViewModel.ParentViewModel, and so on up.
         /// </summary>
         public static T GetService<T>(this object viewModel) where T : class => ServiceLookup.Find<T>(viewModel, null);
+    }
+
+    /// <summary>Implemented by the subclasses that ViewModelSource builds.</summary>
+    public interface IPOCOViewModel
+    {
+        void RaisePropertyChanged(string propertyName);
     }
 }

@@ -3,7 +3,6 @@
 // view model an ICurrentDialogService / ICurrentWindowService that closes that window.
 using System.Collections.Generic;
 using System.Windows;
-using DevExpress.Mvvm.Native;
 
 namespace DevExpress.Mvvm.UI
 {
@@ -25,7 +24,7 @@ namespace DevExpress.Mvvm.UI
                 Owner = hasOwner ? owner : null,
                 WindowStartupLocation = hasOwner ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen,
             };
-            ServiceLookup.ContainerOf(viewModel).RegisterService(new CurrentDialogService(window));
+            ((ISupportServices)viewModel).ServiceContainer.RegisterService(new CurrentDialogService(window));
             window.ShowDialog();
             return null;
         }
