@@ -2,16 +2,19 @@ using System;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Windows;
+using System.Windows.Input;
 using CalibrationUtilityTool.Config;
 using CalibrationUtilityTool.Config.Logging;
 using CalibrationUtilityTool.ViewModels;
+using CalibrationUtilityTool.Views;
 using DevExpress.Mvvm.UI;
 
 namespace CalibrationUtilityTool
 {
     /// <summary>
     /// The program's start: logging, the MEF composition of this assembly and the protocol plug-ins
-    /// in Communications beside the exe, and the main window with its view model and services.
+    /// in Communications beside the exe, and the main window with its view model and services; the
+    /// views are the view models' templates.
     /// </summary>
     public class App : Application
     {
@@ -35,8 +38,11 @@ namespace CalibrationUtilityTool
             }
             window.Loaded += (sender, e) => viewModel.LoadedCommand.Execute(null);
             window.Closing += (sender, e) => viewModel.ClosingCommand.Execute(e);
+            window.InputBindings.Add(new KeyBinding(viewModel.HelpButton.Command, (KeyGesture)new KeyGestureConverter().ConvertFromString(viewModel.HelpButton.KeyGesture)));
 
-            new App().Run(window);
+            var app = new App();
+            app.Resources.MergedDictionaries.Add(new ViewTemplates());
+            app.Run(window);
         }
     }
 }

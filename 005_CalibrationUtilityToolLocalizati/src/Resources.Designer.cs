@@ -181,6 +181,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Завершить калибровку?.
+        /// </summary>
+        public static string CalibrationManualFinishQuestion {
+            get {
+                return ResourceManager.GetString("CalibrationManualFinishQuestion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Калибровка.
         /// </summary>
         public static string CalibrationPageTxt {
@@ -1172,6 +1181,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
+        ///   Поиск локализованной строки, подобной Имя устройства не совпадает с именем его архива калибровки..
+        /// </summary>
+        public static string DeviceMetaDataNameErrorTxt {
+            get {
+                return ResourceManager.GetString("DeviceMetaDataNameErrorTxt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Поиск локализованной строки, подобной Во время операции сброса колибровки произошла ошибка..
         /// </summary>
         public static string DeviceRestoreCoefficientError {
@@ -1986,6 +2004,15 @@ namespace CalibrationUtilityTool.Localization.Properties {
         public static string ReferenceSignalCase {
             get {
                 return ResourceManager.GetString("ReferenceSignalCase", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Поиск локализованной строки, подобной Повторить.
+        /// </summary>
+        public static string Repeat {
+            get {
+                return ResourceManager.GetString("Repeat", resourceCulture);
             }
         }
         
