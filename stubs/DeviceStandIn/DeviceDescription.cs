@@ -9,7 +9,8 @@ namespace DeviceStandIn
 {
     /// <summary>
     /// What the simulated device is and what it measures: its identity and password, the values
-    /// of its input signal registers and the codes of its status registers.
+    /// of its input signal registers, the codes of its status registers and the calibration
+    /// coefficients it holds.
     /// </summary>
     [DataContract]
     public class DeviceDescription
@@ -27,6 +28,7 @@ namespace DeviceStandIn
         [DataMember] public string Password { get; set; }
         [DataMember] public List<RegisterValue> Signals { get; set; }
         [DataMember] public List<RegisterValue> StatusRegisters { get; set; }
+        [DataMember] public List<CoefficientValue> Coefficients { get; set; }
 
         public static DeviceDescription Read()
         {
@@ -43,5 +45,15 @@ namespace DeviceStandIn
         /// A number, or the text of an error code
         /// </summary>
         [DataMember] public object Value { get; set; }
+    }
+
+    /// <summary>
+    /// A coefficient of the device's store: the access code that selects it and its value
+    /// </summary>
+    [DataContract]
+    public class CoefficientValue
+    {
+        [DataMember] public uint AccessCode { get; set; }
+        [DataMember] public float Value { get; set; }
     }
 }

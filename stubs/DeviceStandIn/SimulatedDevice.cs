@@ -15,8 +15,8 @@ namespace DeviceStandIn
     /// <summary>
     /// A device with a register map: a written value is read back from its register, typed by
     /// the parameter; input signals and status codes come from the description file; the
-    /// coefficient store is reached by writing an access code to 0xF0B0, then writing or reading
-    /// the selected coefficient at 0xF0B2.
+    /// coefficient store, which starts with the coefficients the description lists, is reached by
+    /// writing an access code to 0xF0B0, then writing or reading the selected coefficient at 0xF0B2.
     /// </summary>
     public class SimulatedDevice : IDeviceCommunication
     {
@@ -33,6 +33,7 @@ namespace DeviceStandIn
             Dev = description.Dev;
             Ver = description.Ver;
             Id = description.Id;
+            description.Coefficients?.ForEach(c => _coefficients[c.AccessCode] = c.Value);
         }
 
         public string ProtocolName => Default.Protocols.Modbus;

@@ -18,6 +18,7 @@ namespace CalibrationUtilityTool.Tests
     public class DeviceTests
     {
         private static readonly string ShippedDescription = DeviceDescription.Path;
+        private static int _ports;
 
         /// <summary>
         /// Points the stand-in at a description of the test's own, made from the shipped one
@@ -33,13 +34,15 @@ namespace CalibrationUtilityTool.Tests
         }
 
         /// <summary>
-        /// Connects as the main window does: the plug-in's GetDevice through Retry
+        /// Connects as the main window does: the plug-in's GetDevice through Retry, to a port not
+        /// used before, so that each connection has a device of its own
         /// </summary>
         public static Task<Device> Connect(Action<DeviceDescription> change = null)
         {
             ConfigurationTests.InstallShippedArchive();
             Describe(change);
-            return Retry.Do(() => new DeviceConnector().GetDevice("COM1", "0000"), TimeSpan.Zero);
+            var port = $"COM{++_ports}";
+            return Retry.Do(() => new DeviceConnector().GetDevice(port, "0000"), TimeSpan.Zero);
         }
 
         private static async Task<Exception> ConnectionError(Action<DeviceDescription> change)
@@ -51,7 +54,7 @@ namespace CalibrationUtilityTool.Tests
         public async Task Connect_GivesTheDeviceWithTheShippedTree()
         {
             var device = await Connect();
-            Assert.Equal(("TMC-8", "1.0", "COM1"), (device.DeviceName, device.DeviceVersion, device.DeviceCommunication.Address));
+            Assert.Equal(("TMC-8", "1.0", $"COM{_ports}"), (device.DeviceName, device.DeviceVersion, device.DeviceCommunication.Address));
             Assert.Equal("TMC-8", device.CalibrationTree.DeviceName.ParameterValue);
             Assert.True(await device.DeviceCommunication.CheckIsOnline());
         }

@@ -216,7 +216,7 @@ namespace CalibrationUtilityTool.Tests
             Assert.True(await new CalibrationSetter(device, "AI2", "Container system rule").SetCalibrationCoefficients(coefficients));
 
             AssertClose(new[] { 1010.5, 1990.25 }, await ReadFromDevice(device, resistance, "AI2"));
-            Assert.Equal(new[] { 0.0, 0 }, await ReadFromDevice(device, Sensor(device, "U"), "AI2"));
+            AssertClose(new[] { 0.000998, 0.004 }, await ReadFromDevice(device, Sensor(device, "U"), "AI2"));
         }
 
         [Fact]
