@@ -220,21 +220,23 @@ namespace CalibrationUtilityTool.Tests
         }
 
         [Fact]
-        public async Task SignalChecking_ThenRestore_PutsBackTheBackedUpSettingsAndCoefficients()
+        public async Task SignalChecking_ThenRestore_PutsBackTheSettingsAndTheCoefficientsNotWritten()
         {
             var device = await DeviceTests.Connect();
             var voltage = Sensor(device, "U");
             var selector = Selector(device);
+            var held = new Dictionary<string, double[]>();
             foreach (var channel in new[] { "AI1", "AI2" })
             {
                 var settings = selector.GetChannelSettings(voltage, channel);
                 settings.ForEach(s => s.Value = 7);
                 await device.WriteParameters(settings);
-                var coefficients = selector.GetCalibrationCoefficients(voltage, channel);
-                coefficients.ForEach(c => c.Value = 0.5);
-                await new CalibrationSetter(device, channel, "Container system rule").SetCalibrationCoefficients(coefficients);
+                held[channel] = await ReadFromDevice(device, voltage, channel);
             }
             Assert.True(await CalibrateInputs(device, voltage, Resources.AllChannels, (channel, point) => new[] { 1.0, 9.0 }[point]));
+            // AI1's coefficients are written; AI2 keeps the initialized ones, changed and not accepted
+            await WriteResults(device, voltage, "AI1");
+            var written = selector.GetCalibrationCoefficients(voltage, "AI1").Select(c => (double)c.Value).ToArray();
 
             var signal = selector.GetSignal(voltage, "AI2");
             Measure(signal, 3.25);
@@ -246,7 +248,7 @@ namespace CalibrationUtilityTool.Tests
             {
                 var settings = selector.GetChannelSettings(voltage, channel);
                 Assert.All((await device.ReadParameters(settings)).Values, v => Assert.Equal(7.0, Convert.ToDouble(v)));
-                AssertClose(new[] { 0.5, 0.5 }, await ReadFromDevice(device, voltage, channel));
+                AssertClose(channel == "AI1" ? written : held[channel], await ReadFromDevice(device, voltage, channel));
             }
         }
 

@@ -1,6 +1,7 @@
 /*
  * Writes a channel's backed-up settings back through the channel settings service and its
- * backed-up calibration coefficients through the service chosen by the calibration service type.
+ * backed-up calibration coefficients through the service chosen by the calibration service type,
+ * leaving out the coefficients written to the device (WasSet).
  * Failures are logged with a localized message naming the channel and rethrown, as in
  * CalibrationBackuper.
  */
@@ -85,7 +86,7 @@ namespace CalibrationUtilityTool.Managers
 			var type = GetType();
 			try
 			{
-				await CalibrationCoefficientsServiceFactory.GetInstance(CalibrationServiceType, Device).RestoreDataAsync(calibrationCoefficients);
+				await CalibrationCoefficientsServiceFactory.GetInstance(CalibrationServiceType, Device).RestoreDataAsync(calibrationCoefficients.Where(c => !c.WasSet));
 			}
 			catch (CalibrationServiceException ex)
 			{

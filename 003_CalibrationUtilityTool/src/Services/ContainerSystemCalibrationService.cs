@@ -73,7 +73,8 @@ namespace CalibrationUtilityTool.Services
         }
 
         /// <summary>
-        /// Writes each default value to the device, stopping at the first parameter that fails.
+        /// Writes each default value to the device, stopping at the first parameter that fails; a
+        /// coefficient initialized no longer holds a written value (WasSet), so a restore puts it back.
         /// </summary>
         public async Task InitializeAsync(IEnumerable<Parameter> parameters)
         {
@@ -83,6 +84,7 @@ namespace CalibrationUtilityTool.Services
                 {
                     ((parameter as CalibrationCoefficient)?.AccessRule as ContainerSystemParameter).Value = parameter.DefaultValue;
                     parameter.Value = parameter.DefaultValue;
+                    (parameter as CalibrationCoefficient).WasSet = false;
                     await WriteParameterAsync((parameter as CalibrationCoefficient)?.AccessRule as ContainerSystemParameter);
                 }
                 catch (Exception)
