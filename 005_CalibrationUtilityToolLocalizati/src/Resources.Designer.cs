@@ -2089,7 +2089,7 @@ namespace CalibrationUtilityTool.Localization.Properties {
         }
         
         /// <summary>
-        ///   Поиск локализованной строки, подобной Нажмите «{0}» для завершения.
+        ///   Поиск локализованной строки, подобной Нажмите «Далее» для завершения.
         /// </summary>
         public static string ThirdStepTCJTxt {
             get {

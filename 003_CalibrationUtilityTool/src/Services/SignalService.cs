@@ -35,6 +35,8 @@ namespace CalibrationUtilityTool.Services
             }
             catch (Exception)
             {
+                foreach (var signal in signals)
+                    signal.Value = null;
                 throw new SignalServiceException();
             }
 
