@@ -19,8 +19,7 @@ namespace DeviceStandIn
     public class DeviceConnector
     {
         /// <summary>
-        /// One simulated device per address for the whole run, so that it keeps what was written;
-        /// a description naming another device (Dev or Id) puts a new one there
+        /// One simulated device per address for the whole run, so that it keeps what was written.
         /// </summary>
         private static readonly Dictionary<string, SimulatedDevice> Devices = new Dictionary<string, SimulatedDevice>();
 
@@ -32,7 +31,7 @@ namespace DeviceStandIn
             if (!string.IsNullOrEmpty(description.Password) && description.Password != password)
                 throw new CryptographicException();
 
-            if (!Devices.TryGetValue(address, out var deviceCommunication) || deviceCommunication.Dev != description.Dev || deviceCommunication.Id != description.Id)
+            if (!Devices.TryGetValue(address, out var deviceCommunication))
                 Devices[address] = deviceCommunication = new SimulatedDevice(address, description);
             var identity = new DeviceMetaData { Name = deviceCommunication.Dev, FirmwareVersion = deviceCommunication.Ver, FactoryNumber = deviceCommunication.Id };
             var configurationManager = new CalibrationConfigurationManager(new DeviceLanguageRecognizeService().GetDeviceLanguage(identity));
