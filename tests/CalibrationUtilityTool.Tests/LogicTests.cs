@@ -250,6 +250,13 @@ namespace CalibrationUtilityTool.Tests
                 Assert.All((await device.ReadParameters(settings)).Values, v => Assert.Equal(7.0, Convert.ToDouble(v)));
                 AssertClose(channel == "AI1" ? written : held[channel], await ReadFromDevice(device, voltage, channel));
             }
+
+            // a later calibration's Restorer puts back its own channel, not the first one's
+            var resistance = Sensor(device, "R");
+            var own = await ReadFromDevice(device, resistance, "AI2");
+            await Prepare(device, resistance, "AI2", selector.GetChannelSettings(resistance, "AI2"));
+            await Restorer.GetInstance(device, IOType.Inputs, resistance, "AI2").Restore();
+            AssertClose(own, await ReadFromDevice(device, resistance, "AI2"));
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 /*
  * Writes previously backed-up channel settings and calibration coefficients back to a device, one
- * channel at a time. The four-argument GetInstance creates and stores a single shared instance on
- * its first call, and the parameterless overload only returns it. Restore walks the channel list
+ * channel at a time. The four-argument GetInstance creates and stores a new instance on every call,
+ * and the parameterless overload returns the one stored last. Restore walks the channel list
  * taken from the calibration tree and sets CurrentChannelName for each channel. The backed-up
  * settings and coefficients are then read through properties keyed on that name and handed to a
  * CalibrationRestorer.
@@ -128,8 +128,8 @@ namespace CalibrationUtilityTool.Models
 		}
 
 		/// <summary>
-		/// Возвращает экземпляр класса для оперирования. При условии, если экземпляр класса не был инициализирован,
-		/// инициализирует его с переданными параметрами. Если экземпляр класса создан, инициализация не выполняется
+		/// Возвращает экземпляр класса для оперирования. Создаёт новый экземпляр класса с переданными параметрами
+		/// и сохраняет его вместо ранее созданного
 		/// </summary>
 		/// <param name="device">Прибор, выбранных для оперирования</param>
 		/// <param name="ioType">Тип параметров измерений</param>
@@ -138,9 +138,9 @@ namespace CalibrationUtilityTool.Models
 		/// <returns>Стартовый экземпляр класса</returns>
 		public static Restorer GetInstance(Device device, IOType ioType, Sensor selectedSensor, string selectedChannel)
 		{
-			// Only the first call uses its arguments; later calls return the stored instance even
-			// when they pass a different device, sensor or channel.
-			return RestorerInstance ?? (RestorerInstance = new Restorer(device, ioType, selectedSensor, selectedChannel));
+			// Every call replaces the stored instance, so the parameterless GetInstance returns the
+			// Restorer of the calibration started last.
+			return RestorerInstance = new Restorer(device, ioType, selectedSensor, selectedChannel);
 		}
 
 		#endregion
