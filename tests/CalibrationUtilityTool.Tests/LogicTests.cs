@@ -268,6 +268,7 @@ namespace CalibrationUtilityTool.Tests
             Assert.Equal(new[] { "AI1", "AI2" }, selector.GetChannelsList(voltage, Resources.AllChannels));
             Assert.Equal(new[] { "AI2" }, selector.GetChannelsList(voltage, "AI2"));
             Assert.Equal(1000 + 200, selector.GetTimeout(selector.GetChannelSettings(voltage, "AI1")));
+            Assert.Equal(0, (int)selector.GetTypeAlgorithm(voltage, "AI9"));
             Assert.Equal(new[] { ScalingType.LinearCharacteristic, ScalingType.Resistance, ScalingType.None },
                 new[] { "U", "R", "TCJ" }.Select(name => selector.GetScalingType(Sensor(device, name), "AI1")).ToArray());
             var masks = new TargetSignalMaskSelector(device.CalibrationTree, IOType.Inputs);
@@ -299,6 +300,10 @@ namespace CalibrationUtilityTool.Tests
 
             coefficients.ForEach(c => c.XValue = 1000);
             Assert.False(new CalibrationCalculator("AI1", selector.GetTypeAlgorithm(voltage, "AI1")).CalculateCoefficients(coefficients, selector.GetCheckPoints(voltage, "AI1")));
+
+            // a device that answers no value for a coefficient fails the backup rather than keeping 0
+            var blank = await DeviceTests.Connect(d => d.Coefficients.Clear());
+            await Assert.ThrowsAsync<CalibrationServiceException>(() => new CalibrationBackuper(blank, "AI1", "Container system rule").BackupCalibrationCoefficients(Selector(blank).GetCalibrationCoefficients(Sensor(blank, "U"), "AI1")));
 
             DeviceDescription.Path = Path.Combine(Path.GetTempPath(), "NoSuchDevice.json");
             Assert.False(await measurer.GetSignal(signal, coefficients, 0, ScalingType.None));

@@ -54,7 +54,7 @@ namespace CalibrationUtilityTool.Models
         }
         /// <summary>
         /// The channel's Formula value is cast straight to TypeAlgorithm, so the tree's numbering
-        /// must match that enum.
+        /// must match that enum. A missing sensor or channel gives the default value 0.
         /// </summary>
         public TypeAlgorithm GetTypeAlgorithm(Sensor selectedSensor, string selectedChannel)
         {
@@ -63,13 +63,13 @@ namespace CalibrationUtilityTool.Models
                 case IOType.Inputs:
                 {
                     var sensor = CalibrationTree.Inputs.Sensors.FirstOrDefault(sensor => sensor.SensorName == selectedSensor.SensorName);
-                    return (TypeAlgorithm)sensor?.Channels.FirstOrDefault(channel => channel.ChannelName.FullName == selectedChannel)?.CalibrationAlgorithm.Formula;
+                    return (TypeAlgorithm)(sensor?.Channels.FirstOrDefault(channel => channel.ChannelName.FullName == selectedChannel)?.CalibrationAlgorithm.Formula ?? 0);
                 }
                 case IOType.Outputs:
                 {
                     var sensor = CalibrationTree.Outputs.Sensors
                         .FirstOrDefault(sensor => sensor.SensorName == selectedSensor.SensorName);
-                    return (TypeAlgorithm)sensor?.Channels.FirstOrDefault(channel => channel.ChannelName.FullName == selectedChannel)?.CalibrationAlgorithm.Formula;
+                    return (TypeAlgorithm)(sensor?.Channels.FirstOrDefault(channel => channel.ChannelName.FullName == selectedChannel)?.CalibrationAlgorithm.Formula ?? 0);
 
                 }
 

@@ -145,14 +145,14 @@ namespace CalibrationUtilityTool.Services
             ((ModbusCommunication)valueParameter.Communication).Length = 2;
             ReadWriteResult result = await Device.WriteParameters(new []{accessParameter});
 
-            // Only Aborted and Error count as failure; any other status lets the read go ahead.
-            if (result.Status == ReadWriteStatus.Aborted || result.Status == ReadWriteStatus.Error)
+            // Failed, Canceled, Aborted and Error count as failure; any other status lets the read go ahead.
+            if (result.Status == ReadWriteStatus.Failed || result.Status == ReadWriteStatus.Canceled || result.Status == ReadWriteStatus.Aborted || result.Status == ReadWriteStatus.Error)
             {
                 throw new Exception("Access parameter write error");
             }
 
             var dictionary = await Device.ReadParameters(new[] { valueParameter });
-            if (!dictionary.Any())
+            if (!dictionary.Any() || dictionary.First().Value == null)
             {
                 throw new Exception("Value parameter read error");
             }
@@ -179,13 +179,13 @@ namespace CalibrationUtilityTool.Services
             ((ModbusCommunication)valueParameter.Communication).Length = 2;
 
             ReadWriteResult result = await Device.WriteParameters(new[] { accessParameter });
-            if (result.Status == ReadWriteStatus.Aborted || result.Status == ReadWriteStatus.Error)
+            if (result.Status == ReadWriteStatus.Failed || result.Status == ReadWriteStatus.Canceled || result.Status == ReadWriteStatus.Aborted || result.Status == ReadWriteStatus.Error)
             {
                 throw new Exception("Access parameter write error");
             }
 
             result = await Device.WriteParameters(new []{valueParameter});
-            if (result.Status == ReadWriteStatus.Aborted || result.Status == ReadWriteStatus.Error)
+            if (result.Status == ReadWriteStatus.Failed || result.Status == ReadWriteStatus.Canceled || result.Status == ReadWriteStatus.Aborted || result.Status == ReadWriteStatus.Error)
             {
                 throw new Exception("Value parameter write error");
             }

@@ -84,10 +84,9 @@ namespace CalibrationUtilityTool.ViewModels
         /// <param name="eventArgs"></param>
         protected void CommandOnCanExecuteChanged(object sender, EventArgs eventArgs)
         {
-            // The tooltip is refreshed each time the command's availability changes. Because
-            // CanExecute is queried with a null parameter, a command whose availability depends on
-            // CommandParameter is not reflected here.
-            Tooltip = Command.CanExecute(null) ? EnabledTooltip : DisabledTooltip;
+            // The tooltip is refreshed each time the command's availability changes, queried with
+            // the button's CommandParameter.
+            Tooltip = Command.CanExecute(CommandParameter) ? EnabledTooltip : DisabledTooltip;
         }
 
         /// <summary>

@@ -256,10 +256,12 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
         }
 
         /// <summary>
-        /// async void: an exception thrown after the await cannot be caught by the caller.
+        /// async void: an exception thrown after the await cannot be caught by the caller. Does
+        /// nothing while no group is selected.
         /// </summary>
         public async void Next()
         {
+            if (SelectedInOutputs == null) return;
             switch (IoType)
             {
                 case IOType.Inputs:

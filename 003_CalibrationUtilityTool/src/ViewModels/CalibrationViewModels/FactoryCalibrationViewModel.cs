@@ -99,26 +99,30 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
                     await Cancel();
                     return;
                 }
-                if (!await StartCalibrationAsync())
+                // Every point of the channel is measured before its coefficients are calculated.
+                do
                 {
-                    await Cancel();
-                    return;
-                }
-                if (!IsNextCalibrationPointExist())
-                {
-                    if (!await CalculateCoefficientsOnChannel())
+                    if (!await StartCalibrationAsync())
                     {
                         await Cancel();
                         return;
                     }
-                    // The index goes back to 0 after a channel's coefficients are calculated.
-                    // Otherwise it advances by one.
-                    CurrentCalibrationPointIndex = 0;
-                }
-                else
-                {
-                    CurrentCalibrationPointIndex++;
-                }
+                    if (!IsNextCalibrationPointExist())
+                    {
+                        if (!await CalculateCoefficientsOnChannel())
+                        {
+                            await Cancel();
+                            return;
+                        }
+                        // The index goes back to 0 after a channel's coefficients are calculated.
+                        // Otherwise it advances by one.
+                        CurrentCalibrationPointIndex = 0;
+                    }
+                    else
+                    {
+                        CurrentCalibrationPointIndex++;
+                    }
+                } while (CurrentCalibrationPointIndex != 0);
             }
             // Coefficients are written only after the loop over all channels finishes. An early
             // Cancel skips writing entirely.

@@ -344,13 +344,13 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
         private async Task<MeasurementOutputsViewModel> Initialize()
         {
             // Buttons stay disabled while device settings are backed up, initialized and the first
-            // signal is set.
+            // signal is set; a channel that could not be prepared gets no signal.
             DisableUI();
             if (!await PrepareChannelForCalibration())
             {
                 Cancel();
             }
-            if (!await InitializeSignal())
+            else if (!await InitializeSignal())
             {
                 Cancel();
             }
@@ -422,6 +422,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
                     if (!await PrepareChannelForCalibration())
                     {
                         Cancel();
+                        return;
                     }
                 }
                 // The index resets only after CurrentChannelName has changed.

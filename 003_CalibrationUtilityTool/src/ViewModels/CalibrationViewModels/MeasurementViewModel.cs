@@ -278,6 +278,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
                     if (!await PrepareChannelForCalibration())
                     {
                         Cancel();
+                        return;
                     }
                 }
 

@@ -137,10 +137,10 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
                         return;
                     CurrentChannelName = channelName;
                     await GetSignalValue();
-                    // A null value doesn't advance the index, so later channels in the same pass
-                    // write into the entry meant for the skipped one.
+                    // A null value leaves the channel's entry as it was; the index advances anyway.
                     if (Signal.Value != null)
-                        Signals[channelIndex++].Signal.Value = Signal.Value.ToString();
+                        Signals[channelIndex].Signal.Value = Signal.Value.ToString();
+                    channelIndex++;
                 }
             }
         }
@@ -180,9 +180,9 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
         public async void Cancel()
         {
             // Cancel uses the Restorer given to the constructor rather than the per-channel
-            // restore that Next uses.
-            await Restore();
+            // restore that Next uses. Polling stops before the restore.
             IsPolling = false;
+            await Restore();
             ParentViewModel.CalibratorInProgress = false;
             ParentViewModel.CalibrationStepContentControl = ParentViewModel.SettingsViewModel;
         }

@@ -106,13 +106,13 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
         }
         /// <summary>
         /// Rows follow the channel list of the first sensor. If there are no sensors, channels is
-        /// null and Count throws.
+        /// null and the table gets no rows.
         /// </summary>
         private async Task InitRows(DataTable table)
         {
             var channels = Sensors?.FirstOrDefault()?.Channels;
 
-            for (int i = 0; i < channels.Count; i++)
+            for (int i = 0; i < (channels?.Count ?? 0); i++)
             {
                 var newRow = table.NewRow();
                 // ReadChannel reads CurrentChannelName, so it has to be set before the sensor loop

@@ -59,11 +59,12 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
             // The input is materialized once because it is enumerated several times below and can
             // be a lazy sequence.
             IList<ICommunication> communicationList = communications as IList<ICommunication> ?? communications.ToList();
+            List<ICommunication> failedCommunications = new List<ICommunication>();
 
             foreach (ICommunication communication in communicationList)
             {
-                // A protocol that fails to report its channels is logged and skipped, so the
-                // remaining protocols stay usable.
+                // A protocol that fails to report its channels is logged and left out of
+                // Communications, so the remaining protocols stay usable.
                 try
                 {
                     channels.AddRange(communication.Channels);
@@ -71,6 +72,7 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
                 catch (Exception ex)
                 {
                     CalibrationUtilityTool.Config.Logging.JalmenexLogging.LogErrorException(GetType(), nameof(CommunicationSetupViewModel), "", $"Protocol {communication.Title}, error of get channels.", ex, "");
+                    failedCommunications.Add(communication);
                 }
             }
 
@@ -83,7 +85,7 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
                 CalibrationUtilityTool.Config.Logging.JalmenexLogging.LogWarnMessage(GetType(), nameof(CommunicationSetupViewModel), "", "Channels list is null or empty", "");
             }
 
-            Communications = communicationList;
+            Communications = communicationList.Except(failedCommunications).ToList();
 
             IList<CommunicationChannel> channelNames = Channels as IList<CommunicationChannel> ?? Channels.ToList();
             // With no channels, nothing is selected, and SelectedProtocol stays null. In that case
