@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Calibration.Configuration.CalibrationTree;
 using CalibrationUtilityTool.CommonObject.Communication;
 using CalibrationUtilityTool.CommonObject.ConfigurationClasses;
 using CalibrationUtilityTool.CommonObject.Services;
+using CalibrationUtilityTool.CommonObject.ValueTypes;
 using CalibrationUtilityTool.Config;
 using CalibrationUtilityTool.Configurations;
 using Xunit;
@@ -81,6 +84,21 @@ namespace CalibrationUtilityTool.Tests
             var failed = new[] { new Parameter("AI1 signal low", ElementType.Float, null, 0f, null) };
             var result = new ReadWriteResult(new Parameter[0], failed, ReadWriteStatus.Failed, "Write failed");
             Assert.Equal($"Write failed{Environment.NewLine}AI1 signal low{Environment.NewLine}", result.GetFailedParameterList());
+        }
+
+        [Fact]
+        public void ValueTypes_EqualEnumValuesHashAlikeAndNegativeFixPointsPrintTheirValue()
+        {
+            EnumValue Switch() => new EnumValue(new[] { new CommonObject.ValueTypes.Enum("Off", 0), new CommonObject.ValueTypes.Enum("On", 1) }, new CommonObject.ValueTypes.Enum("On", 1));
+            Assert.Single(new HashSet<EnumValue> { Switch(), Switch() });
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                Assert.Equal(new[] { "-123.45", "-0.12", "-0.005" }, new[] { new FixPoint(-12345, -2), new FixPoint(-12, -2), new FixPoint(-5, -3) }.Select(f => f.ToString()));
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
     }
 }

@@ -52,19 +52,20 @@ namespace CalibrationUtilityTool.CommonObject.Communication
             {
                 // A ManagementException raised while querying switches to the fallback below;
                 // other exceptions leave the method.
-                var searcher = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_SerialPort");
+                using var searcher = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_SerialPort");
+                using var ports = searcher.Get();
                 
-                foreach (var port in searcher.Get())
+                foreach (var port in ports)
                 {
                     // Title is the WMI Name, while PortName and Id both take DeviceId, such as
                     // "COM3", so they can be matched against System.IO.Ports names.
                     serialPortChannels.Add(new SerialPortChannel(port["Name"].ToString(), port["DeviceId"].ToString(), port["DeviceId"].ToString(), priority));
                 }
 
-                // Extras are added only when WMI found fewer ports than GetPortNames: WMI COM1
+                // Extras are added when GetPortNames has ports that WMI did not find: WMI COM1
                 // against the names COM1 and COM5 adds COM5, titled by its name, with a fixed
                 // priority of 255 whatever the priority argument.
-                if (serialPortChannels.Count < serialPorts.Length)
+                if (serialPorts.Any(name => serialPortChannels.All(serial => serial.PortName != name)))
                 {
                     // Except drops names already matched by PortName and also removes duplicate
                     // names.

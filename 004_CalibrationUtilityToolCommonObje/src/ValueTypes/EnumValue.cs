@@ -79,10 +79,10 @@ namespace CalibrationUtilityTool.CommonObject.ValueTypes
         {
             unchecked
             {
-                // Only the list's own hash feeds the result, multiplied by 397 inside unchecked so
-                // overflow wraps; the selected value is left out, so changing the selection keeps
-                // the hash.
-                return ((ElementPossibleValues != null ? ElementPossibleValues.GetHashCode() : 0) * 397);
+                // Only the list's items feed the result, as Equals compares them, multiplied by 397
+                // inside unchecked so overflow wraps; the selected value is left out, so changing
+                // the selection keeps the hash.
+                return ((ElementPossibleValues != null ? ElementPossibleValues.Aggregate(0, (hash, item) => (hash * 397) ^ item.GetHashCode()) : 0) * 397);
             }
         }
     }

@@ -147,9 +147,12 @@ namespace CalibrationUtilityTool.CommonObject.ValueTypes
             if (PointPosition < 0)
             {
                 string valueString = Value.ToString(CultureInfo.CurrentCulture);
+                // The sign is set aside, so only the digits are counted and it goes back in front.
+                string sign = Value < 0 ? CultureInfo.CurrentCulture.NumberFormat.NegativeSign : string.Empty;
+                valueString = valueString.Substring(sign.Length);
                 // When the digits outnumber the fractional places, the separator goes
-                // |PointPosition| digits from the right: for a positive Value, (12345, -2) prints
-                // "123.45" with the current culture's separator.
+                // |PointPosition| digits from the right: (12345, -2) prints "123.45" and (-12345,
+                // -2) "-123.45" with the current culture's separator.
                 if (valueString.Length > Math.Abs(PointPosition))
                 {
                     if (Value > 0)
@@ -157,20 +160,20 @@ namespace CalibrationUtilityTool.CommonObject.ValueTypes
                         return valueString.Insert(valueString.Length + PointPosition, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                     }
 
-                    return valueString.Insert(valueString.Length + PointPosition, $"0{CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator}");
+                    return sign + valueString.Insert(valueString.Length + PointPosition, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 }
 
                 // Otherwise the digits are left-padded after "0" and a separator: (5, -3) needs 3
-                // - 1 = 2 zeros and prints "0.005" in a culture using a dot, and (12, -2) needs
-                // none and prints "0.12".
+                // - 1 = 2 zeros and prints "0.005" in a culture using a dot, (12, -2) needs
+                // none and prints "0.12", and (-5, -3) prints "-0.005".
                 var newPrefix = new StringBuilder();
-                newPrefix.Append($"0{CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator}");
+                newPrefix.Append($"0{CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator}");
                 for (int i = 0; i < Math.Abs(valueString.Length + PointPosition); i++)
                 {
                     newPrefix.Append("0");
                 }
 
-                return $"{newPrefix}{valueString}";
+                return $"{sign}{newPrefix}{valueString}";
             }
 
             // Position zero prints the integer alone.
