@@ -65,12 +65,18 @@ namespace CalibrationUtilityTool.Tests
         public void ZipManager_PicksTheArchiveWhoseTemplateMatchesTheName()
         {
             var archive = MakeArchive("UnitTestDevice-2xx", "template.json");
+            var exact = MakeArchive("UnitTestDevice-216", "exact.json");
             try
             {
                 new ZipManager().UnpackArchiveFromDrive("UnitTestDevice-215");
                 Assert.True(File.Exists(Path.Combine(Default.JsonTempPath, "template.json")));
+
+                // an archive of the exact name wins over the template, and a longer name is no match
+                new ZipManager().UnpackArchiveFromDrive("UnitTestDevice-216");
+                Assert.True(File.Exists(Path.Combine(Default.JsonTempPath, "exact.json")));
+                Assert.Throws<FileNotFoundException>(() => new ZipManager().UnpackArchiveFromDrive("UnitTestDevice-2150"));
             }
-            finally { File.Delete(archive); }
+            finally { File.Delete(archive); File.Delete(exact); }
         }
 
         [Fact]

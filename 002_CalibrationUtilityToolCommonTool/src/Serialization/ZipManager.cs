@@ -68,7 +68,7 @@ namespace CalibrationUtilityTool.CommonTools.Serialization
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception) when (!File.Exists(zipFilePath))
             {
                 throw new FileNotFoundException(Resources.ConfigurationProtocol_ArchiveWasNotFound);
             }
@@ -84,7 +84,7 @@ namespace CalibrationUtilityTool.CommonTools.Serialization
         private string GetTargetArchiveName(string deviceName)
         {
             var commonTemplates = GetCommonTemplates();
-            if (!commonTemplates.Any())
+            if (!commonTemplates.Any() || File.Exists(Path.Combine(Config.Default.CalibrationArchivesPath, deviceName + ZipExt)))
             {
                 return deviceName;
             }
@@ -101,7 +101,7 @@ namespace CalibrationUtilityTool.CommonTools.Serialization
         {
             var calibrationsArchives = Directory.GetFiles(Config.Default.CalibrationArchivesPath).Select(fileName => Path.GetFileNameWithoutExtension(fileName));
             return calibrationsArchives.Where(shortFileName => shortFileName.Contains("x"))
-                                       .ToDictionary(shortFileName => new Regex(shortFileName.Replace('x', '.')), shortFileName => shortFileName);
+                                       .ToDictionary(shortFileName => new Regex("^" + Regex.Escape(shortFileName).Replace('x', '.') + "$"), shortFileName => shortFileName);
         }
     }
 }
