@@ -155,11 +155,6 @@ namespace CalibrationUtilityTool.CommonObject.ValueTypes
                 // -2) "-123.45" with the current culture's separator.
                 if (valueString.Length > Math.Abs(PointPosition))
                 {
-                    if (Value > 0)
-                    {
-                        return valueString.Insert(valueString.Length + PointPosition, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-                    }
-
                     return sign + valueString.Insert(valueString.Length + PointPosition, CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 }
 
