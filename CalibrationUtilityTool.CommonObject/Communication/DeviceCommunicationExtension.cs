@@ -1,5 +1,5 @@
 /*
- * Holds one settable reference to an IGenralCalibrationSerializer in its Serializer property and
+ * Holds one settable reference to an IGeneralCalibrationSerializer in its Serializer property and
  * nothing else.
  */
 using CalibrationUtilityTool.CommonObject.DeviceMap;
@@ -11,6 +11,6 @@ namespace CalibrationUtilityTool.CommonObject.Communication
     /// </summary>
     public class DeviceCommunicationExtension
     {
-        public IGenralCalibrationSerializer Serializer { get; set; }
+        public IGeneralCalibrationSerializer Serializer { get; set; }
     }
 }
