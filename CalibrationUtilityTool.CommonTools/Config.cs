@@ -8,17 +8,17 @@ namespace CalibrationUtilityTool.CommonTools
     /// </summary>
     public static class Config
     {
-        static char[] _invalidCharachters;
+        static char[] _invalidCharacters;
 
         /// <summary>
-        /// Gets the invalid charachters.
+        /// Gets the invalid characters.
         /// </summary>
-        /// <value>The invalid charachters.</value>
-        public static char[] InvalidCharachters
+        /// <value>The invalid characters.</value>
+        public static char[] InvalidCharacters
         {
             get
             {
-                if (_invalidCharachters == null)
+                if (_invalidCharacters == null)
                 {
                     List<char> c = new List<char>();
                     for (int i = 0; i < 32; i++)
@@ -26,9 +26,9 @@ namespace CalibrationUtilityTool.CommonTools
                         if (i != 10)
                             c.Add((char)i);
                     }
-                    _invalidCharachters = c.ToArray();
+                    _invalidCharacters = c.ToArray();
                 }
-                return _invalidCharachters;
+                return _invalidCharacters;
             }
         }
     }

@@ -16,8 +16,7 @@ namespace CalibrationUtilityTool.CommonTools
         /// <param name="newVal">New value.</param>
         public static string ReplaceAll(this string s, char[] separators, string newVal)
         {
-            var temp = s.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-            return String.Join(newVal, temp);
+            return String.Join(newVal, s.Split(separators, StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }

@@ -4,7 +4,7 @@ using System.IO;
 namespace CalibrationUtilityTool.Config
 {
     /// <summary>
-    /// Glogal default config class.
+    /// Global default config class.
     /// </summary>
     public static class Default
     {

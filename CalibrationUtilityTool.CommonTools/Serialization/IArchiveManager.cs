@@ -2,8 +2,8 @@ namespace CalibrationUtilityTool.CommonTools.Serialization
 {
     public interface IArchiveManager
     {
-        void UnpackArchiveFromDevice(string fileName);
+        void UnpackArchiveFromDevice(string deviceName);
 
-        void UnpackArchiveFromDrive(string fileName);
+        void UnpackArchiveFromDrive(string deviceName);
     }
 }

@@ -71,20 +71,20 @@ namespace CalibrationUtilityTool.Config.Logging
 
         static string LogException(Type type, LogLevel level, string methodName, string parameters, string message, Exception ex, string additionalInfo = "")
         {
-            string prefix = MakeMessage(message, ex);
+            string fullMessage = MakeMessage(message, ex);
 
-            Log(type, level, methodName, parameters, prefix, additionalInfo);
+            Log(type, level, methodName, parameters, fullMessage, additionalInfo);
 
-            return prefix;
+            return fullMessage;
         }
 
         static string LogException(Type type, LogLevel level, string methodName, string parameters, Exception ex, string additionalInfo = "")
         {
-            string prefix = MakeMessage(ex);
+            string fullMessage = MakeMessage(ex);
 
-            Log(type, level, methodName, parameters, prefix, additionalInfo);
+            Log(type, level, methodName, parameters, fullMessage, additionalInfo);
 
-            return prefix;
+            return fullMessage;
         }
 
 
