@@ -124,16 +124,16 @@ namespace CalibrationUtilityTool.CommonObject
         /// <summary>
         /// Получает значения параметров контроллера
         /// </summary>
-        /// <param name="parametes">Список параметров для считывания</param>
+        /// <param name="parameters">Список параметров для считывания</param>
         /// <returns>Параметры и их значения</returns>
-        public async Task<Dictionary<Parameter, object>> ReadParameters(IEnumerable<TreeNodeParameter> parametes)
+        public async Task<Dictionary<Parameter, object>> ReadParameters(IEnumerable<TreeNodeParameter> parameters)
         {
             try
             {
                 // ToList converts every node once, before the retried call, so each attempt reuses
                 // the same Parameter objects; a converter exception other than AggregateException
                 // passes straight out.
-                var param = parametes.Select(p => _paramConvertor.Convert(p)).ToList();
+                var param = parameters.Select(p => _paramConvertor.Convert(p)).ToList();
 
                 // Parameters whose CommunicationParameters is null are left out of the request
                 // without notice, inside the retried delegate.
@@ -153,16 +153,16 @@ namespace CalibrationUtilityTool.CommonObject
         /// <summary>
         /// Отправляет значения параметров контроллеру
         /// </summary>
-        /// <param name="parametes">Список параметров для записи</param>
+        /// <param name="parameters">Список параметров для записи</param>
         /// <returns>Параметры и их значения</returns>
-        public async Task<ReadWriteResult> WriteParameters(IEnumerable<TreeNodeParameter> parametes)
+        public async Task<ReadWriteResult> WriteParameters(IEnumerable<TreeNodeParameter> parameters)
         {
             try
             {
                 // Same pattern as reading: each node is converted once, entries without
                 // communication settings are skipped, and the write goes to Retry.Do with the same
                 // one-second TimeSpan and NumberOfRetries.
-                var param = parametes.Select(p => _paramConvertor.Convert(p)).ToList();
+                var param = parameters.Select(p => _paramConvertor.Convert(p)).ToList();
 
                 return await
                     Retry.Do(() => DeviceCommunication.WriteParameters(param.Where((par => par.CommunicationParameters != null))),

@@ -19,7 +19,7 @@ namespace CalibrationUtilityTool.CommonObject.CalibrationCases
         /// <summary>
         /// Backing field for Checked; it starts false, so every header begins unselected.
         /// </summary>
-        private bool _сhecked;
+        private bool _checked;
 
         /// <summary>
         /// Конструктор
@@ -82,14 +82,14 @@ namespace CalibrationUtilityTool.CommonObject.CalibrationCases
         {
             get
             {
-                return _сhecked;
+                return _checked;
             }
             set
             {
                 // Setting the same value again raises nothing; only a real change notifies.
-                if (_сhecked != value)
+                if (_checked != value)
                 {
-                    _сhecked = value;
+                    _checked = value;
                     // CallerMemberName fills in "Checked" as the property name.
                     OnPropertyChanged();
                 }

@@ -31,7 +31,7 @@ namespace CalibrationUtilityTool.CommonObject.CalibrationCases
         /// <summary>
         /// Write parameters to the reveiver.
         /// </summary>
-        /// <param name="parametr">parametr </param>
-        Task WriteCalibrationParameterAsBundle(object parametr);
+        /// <param name="parameter">parameter </param>
+        Task WriteCalibrationParameterAsBundle(object parameter);
     }
 }

@@ -23,45 +23,45 @@ namespace CalibrationUtilityTool.CommonObject.Services
             {
                 // A null tree or a null DeviceName throws here and so yields false, as does any
                 // getter that throws.
-                var _ = calibrationTree.DeviceName.ParameterValue;
+                _ = calibrationTree.DeviceName.ParameterValue;
                 if (calibrationTree.Inputs != null)
                 {
-                    var __ = calibrationTree.Inputs.Name;
+                    _ = calibrationTree.Inputs.Name;
                     // The loop body is empty because enumerating the query is the check itself: it
                     // reads every sensor's FullName and Unit and every channel's
                     // ChannelName.FullName. A sensor with no channels still has its name and unit
                     // read; null Sensors or Channels throws and gives false.
                     foreach (var sensor in from sensor in calibrationTree.Inputs.Sensors
-                                           select new { sensor, FullName = sensor.FullName } into p
-                                           select new { p, Unit = p.sensor.Unit } into p
-                                           from channelName in p.p.sensor.Channels.Select(channel => channel.ChannelName.FullName)
-                                           select p.p.sensor)
+                                           let fullName = sensor.FullName
+                                           let unit = sensor.Unit
+                                           from channelName in sensor.Channels.Select(channel => channel.ChannelName.FullName)
+                                           select sensor)
                     {
                     }
                 }
                 if (calibrationTree.Outputs != null)
                 {
-                    var __ = calibrationTree.Outputs.Name;
+                    _ = calibrationTree.Outputs.Name;
                     foreach (var sensor in from sensor in calibrationTree.Outputs.Sensors
-                                           select new { sensor, FullName = sensor.FullName } into p
-                                           select new { p, Unit = p.sensor.Unit } into p
-                                           from channelName in p.p.sensor.Channels.Select(channel => channel.ChannelName.FullName)
-                                           select p.p.sensor)
+                                           let fullName = sensor.FullName
+                                           let unit = sensor.Unit
+                                           from channelName in sensor.Channels.Select(channel => channel.ChannelName.FullName)
+                                           select sensor)
                     {
                     }
                 }
                 if (calibrationTree.PointsInputs != null)
                 {
-                    var __ = calibrationTree.PointsInputs.Channel.ChannelName;
+                    _ = calibrationTree.PointsInputs.Channel.ChannelName;
                     // Unlike Inputs and Outputs, a null sensor list here is allowed and skipped.
                     if (calibrationTree.PointsInputs.Sensors != null)
                     {
                         foreach (var sensor in calibrationTree.PointsInputs.Sensors)
                         {
-                            var ___ = sensor.EquipmentValue;
-                            var ____ = sensor.FullNameEquipmentValue;
-                            var _____ = sensor.FullNameValue;
-                            var ______ = sensor.UnitValue;
+                            _ = sensor.EquipmentValue;
+                            _ = sensor.FullNameEquipmentValue;
+                            _ = sensor.FullNameValue;
+                            _ = sensor.UnitValue;
                         }
                     }
                 }

@@ -217,7 +217,6 @@ namespace CalibrationUtilityTool.ViewModels
             // Environment.GetCommandLineArgs includes the executable path as its first element.
             // Whatever the parser returns in Value drives the embedded checks below.
             var result = new Parser().ParseArguments<CommandLineOptions>(Environment.GetCommandLineArgs());
-            var isError = result.Errors.Any();
             _options = result.Value;
             // In embedded mode the host supplies the culture through a JSON parameter file. If the
             // file is missing, the current culture stays as it is.
@@ -349,7 +348,7 @@ namespace CalibrationUtilityTool.ViewModels
                 Device device = null;
                 // Only the auto-detection protocol receives the password from the command line.
                 // All other protocols get an empty string.
-                if (_model.Communication.ProtocolName == "Auto Detection Protocol")
+                if (_model.Communication.ProtocolName == Config.Default.Protocols.AutoDetection)
                 {
                     // Settings may be either a channel or device settings. If they are neither,
                     // device stays null and the method ends with no message.

@@ -245,12 +245,12 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
 				CurrentChannelName = channelName;
 				// The flag stays true only when no coefficient reports an error, so a channel is
 				// added when the flag is false.
-				bool isChannelError = true;
+				bool isChannelValid = true;
 				foreach (CalibrationCoefficient calibrationCoefficient in CalibrationCoefficients)
 				{
-					isChannelError &= !calibrationCoefficient.IsError;
+					isChannelValid &= !calibrationCoefficient.IsError;
 				}
-				if (!isChannelError)
+				if (!isChannelValid)
 					errorChannels.Add(CurrentChannelName);
 			}
 			return errorChannels;
@@ -317,15 +317,15 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
 				CurrentChannelName = channelName;
 				// Here too, true means the channel has no erroneous coefficients and may be
 				// written.
-				bool isChannelError = true;
+				bool isChannelValid = true;
 				CalibrationSetter calibrationSetter = new CalibrationSetter(Device, CurrentChannelName, CalibrationServiceType);
 				CalibrationRestorer calibrationRestorer = new CalibrationRestorer(Device, CurrentChannelName, CalibrationServiceType);
 				foreach (CalibrationCoefficient calibrationCoefficient in CalibrationCoefficients)
 				{
-					isChannelError &= !calibrationCoefficient.IsError;
+					isChannelValid &= !calibrationCoefficient.IsError;
 				}
 
-				if (isChannelError)
+				if (isChannelValid)
 				{
 					if (await calibrationSetter.SetCalibrationCoefficients(CalibrationCoefficients))
 					{

@@ -11,13 +11,10 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
 
         public string Name { get; }
 
-        /// <summary>
-        /// The second parameter holds the group kind for any IOType value, not only inputs.
-        /// </summary>
-        public InOutputsModel(string name, IOType inputs)
+        public InOutputsModel(string name, IOType ioType)
         {
             Name = name;
-            IoType = inputs;
+            IoType = ioType;
         }
     }
 }

@@ -87,13 +87,13 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
 
             Communications = communicationList.Except(failedCommunications).ToList();
 
-            IList<CommunicationChannel> channelNames = Channels as IList<CommunicationChannel> ?? Channels.ToList();
+            IList<CommunicationChannel> channelList = Channels as IList<CommunicationChannel> ?? Channels.ToList();
             // With no channels, nothing is selected, and SelectedProtocol stays null. In that case
-            // CanApplaySettingsToConfiguration returns false.
-            if (channelNames.Any())
+            // CanApplySettingsToConfiguration returns false.
+            if (channelList.Any())
             {
                 // Получаем ранее выбранный канал связи для настройки выбора протокола.
-                CommunicationChannel channel = channelNames.FirstOrDefault(ch => ch.Title == Settings.Default.LastSelectedChannel);
+                CommunicationChannel channel = channelList.FirstOrDefault(ch => ch.Title == Settings.Default.LastSelectedChannel);
                 if (channel != null)
                 {
                     // The field is set directly, bypassing the SelectedChannel setter. This avoids
@@ -114,13 +114,13 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
                 {
                     // No saved channel matched, so the channel with the lowest Priority is chosen.
                     // The setter then picks the first protocol and saves both choices.
-                    SelectedChannel = channelNames.FirstOrDefault();
+                    SelectedChannel = channelList.FirstOrDefault();
                 }
             }
 
             // The third argument makes CanExecute be re-queried automatically through
             // CommandManager.
-            ApplayCommand = new DelegateCommand(ApplaySettingsToConfiguration, CanApplaySettingsToConfiguration, true);
+            ApplayCommand = new DelegateCommand(ApplySettingsToConfiguration, CanApplySettingsToConfiguration, true);
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
         /// <summary>
         /// Метод применения настроек подключения к устройству и окончании диалога.
         /// </summary>
-        private void ApplaySettingsToConfiguration()
+        private void ApplySettingsToConfiguration()
         {
             Config.Communication = SelectedProtocol;
             // The dialog closes first. The connection is then started without awaiting it, and
@@ -241,7 +241,7 @@ namespace CalibrationUtilityTool.ViewModels.CommunicationViewModels
         /// Метод проверки на разрешение/запрет применения настроек подключения к устройству.
         /// </summary>
         /// <returns></returns>
-        private bool CanApplaySettingsToConfiguration()
+        private bool CanApplySettingsToConfiguration()
         {
             // The single & evaluates both null checks, but the && still prevents CanSearchDevice
             // from being read when SelectedProtocol is null.
