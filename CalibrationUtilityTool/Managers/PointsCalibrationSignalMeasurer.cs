@@ -104,7 +104,7 @@ namespace CalibrationUtilityTool.Managers
 			var isSuccess = false;
 			try
 			{
-				var messageService = new SignalService(Device);
+				var signalService = new SignalService(Device);
 				var signalSetting = ConvertRegisterToSignalSetting(register);
 
 				signalSetting.Value = value;
@@ -112,7 +112,7 @@ namespace CalibrationUtilityTool.Managers
 
 				// The result's Status is only logged. isSuccess becomes true whenever this call
 				// returns without an exception, whatever that status says.
-				var result = await messageService.SetSignalAsync(new[] { signalSetting });
+				var result = await signalService.SetSignalAsync(new[] { signalSetting });
 				JalmenexLogging.LogDebugMessage(type, "SetSignal", string.Empty, $@"Setting signal value result = {result.Status}", string.Empty);
 
 				isSuccess = true;

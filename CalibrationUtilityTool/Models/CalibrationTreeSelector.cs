@@ -465,7 +465,7 @@ namespace CalibrationUtilityTool.Models
                     // Formula value 4 is checked first and wins over the AinH/AinL rule below, so
                     // such a channel is reported as Resistance even when it also has both limits.
                     if (sensor?.Channels.FirstOrDefault(channel => channel.ChannelName.FullName == selectedChannel)?.CalibrationAlgorithm.Formula ==
-                        4)
+                        (int)TypeAlgorithm.Resistance)
                         return ScalingType.Resistance;
 
                     var channelSettings = CalibrationTree.Inputs.Sensors.FirstOrDefault(s => s.SensorName == selectedSensor.SensorName)
@@ -487,7 +487,7 @@ namespace CalibrationUtilityTool.Models
                     // Formula value 4 is checked first and wins over the AinH/AinL rule below, as
                     // on the inputs side.
                     if (sensor?.Channels.FirstOrDefault(channel => channel.ChannelName.FullName == selectedChannel)?.CalibrationAlgorithm.Formula ==
-                        4)
+                        (int)TypeAlgorithm.Resistance)
                         return ScalingType.Resistance;
 
                     var channelSettings = CalibrationTree.Outputs.Sensors.FirstOrDefault(s => s.SensorName == selectedSensor.SensorName)

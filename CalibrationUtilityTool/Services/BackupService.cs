@@ -42,12 +42,12 @@ namespace CalibrationUtilityTool.Services
                     el.BackupValue = param.Value;
             }
             string trace = "";
-            foreach (var prRd in configurationParameters)
+            foreach (var param in configurationParameters)
             {
-                var el = parametersList.FirstOrDefault(e => e.Communication.Id.Equals(prRd.Key.CommunicationParameters.Id));
+                var el = parametersList.FirstOrDefault(e => e.Communication.Id.Equals(param.Key.CommunicationParameters.Id));
                 // Each log entry shows the value read (r) and the stored backup (b), so a mismatch
                 // is visible in the log.
-                trace += $"{prRd.Value?.ToString()}(r): {el?.BackupValue?.ToString()}" + "(b) |";
+                trace += $"{param.Value?.ToString()}(r): {el?.BackupValue?.ToString()}" + "(b) |";
             }
             Config.Logging.JalmenexLogging.LogDebugMessage(GetType(), nameof(RestoreDataAsync), string.Empty, trace);
             return configurationParameters;
@@ -65,9 +65,7 @@ namespace CalibrationUtilityTool.Services
                 parameter.Value = parameter.BackupValue;
             }
 
-            // The cast to object makes the null-conditional ToString work for value-typed
-            // properties too.
-            string trace = parametersList.Aggregate("", (current, parameter) => current + ((object)parameter.Value)?.ToString() + "(w): " + ((object)parameter.BackupValue)?.ToString() + "(b)|");
+            string trace = parametersList.Aggregate("", (current, parameter) => current + parameter.Value?.ToString() + "(w): " + parameter.BackupValue?.ToString() + "(b)|");
             Config.Logging.JalmenexLogging.LogDebugMessage(GetType(), nameof(RestoreDataAsync), string.Empty, trace);
 
             return await Device.WriteParameters(parametersList);

@@ -172,7 +172,7 @@ namespace CalibrationUtilityTool.Services
             valueParameter.ValueType = ConfigValueType.Integer.ToString();
             // A comma is replaced with a period and parsed with the invariant culture, so "1,5"
             // and "1.5" both give 1.5 whatever the current culture is.
-            valueParameter.Value = float.Parse(((Parameter)containerSystemParameter).Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture);
+            valueParameter.Value = float.Parse(containerSystemParameter.Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture);
             ((ModbusCommunication)valueParameter.Communication).ModbusReadCommand = ModbusReadCommand.ReadHoldingRegisters;
             ((ModbusCommunication)valueParameter.Communication).ModbusWriteCommand = ModbusWriteCommand.WriteMultipleHoldingRegisters;
             ((ModbusCommunication)valueParameter.Communication).Register = CalibrationValueRegistry;

@@ -12,8 +12,7 @@ namespace CalibrationUtilityTool.Services
         /// </summary>
         public  bool IsSignalError(object signalValue)
         {
-            var resultParse = float.TryParse(signalValue.ToString(), out float result);
-            return !resultParse;
+            return !float.TryParse(signalValue.ToString(), out float result);
         }
 
        

@@ -5,13 +5,13 @@ namespace CalibrationUtilityTool.CommonResources.ViewModel
     /// </summary>
     public class NotificationViewModel
     {
-        /// <param name="isLoading">True where the caller reports a success (the device found, the
-        /// coefficients written), false for an error; a caller names the parameter so.</param>
-        public NotificationViewModel(string title, string message, bool isLoading = false)
+        /// <param name="isSuccess">True where the caller reports a success (the device found, the
+        /// coefficients written), false for an error.</param>
+        public NotificationViewModel(string title, string message, bool isSuccess = false)
         {
             Title = title;
             Message = message;
-            IsSuccess = isLoading;
+            IsSuccess = isSuccess;
         }
 
         public string Title { get; }

@@ -176,7 +176,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
             var viewModel = new NotificationViewModel(
                Resources.NotificationInitializeErrorTitle,
                Resources.NotificationInitializeErrorMessage,
-               isLoading: false);
+               isSuccess: false);
 
             // The ShowAsync task is not awaited, so this method returns while the notification is
             // still showing.
