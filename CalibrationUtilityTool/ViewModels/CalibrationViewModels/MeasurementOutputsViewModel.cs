@@ -395,7 +395,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
             var isNextChannelExist = false;
             // Runs synchronously and records the entered value for the current point before
             // deciding whether another point or channel follows.
-            if (!StartCalibrationAsync())
+            if (!StartCalibration())
             {
                 Cancel();
                 return;
@@ -506,7 +506,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
             return CurrentCalibrationPoint != CurrentChannel.CalibrationAlgorithm.CalibrationPoints[CurrentChannel.CalibrationAlgorithm.CalibrationPoints.Count - 1];
         }
 
-        private bool StartCalibrationAsync()
+        private bool StartCalibration()
         {
             if (!GetYValue())
             {

@@ -441,7 +441,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
             while (true)
             {
                 var viewModel = MeasuringProcessViewModel.Create(GetSignalOnChannel, Timeout);
-                var unused = WaitingProcessDialogService.ShowDialog(new List<UICommand>(), Resources.MeasuringSignalProcessTitle, viewModel);
+                WaitingProcessDialogService.ShowDialog(new List<UICommand>(), Resources.MeasuringSignalProcessTitle, viewModel);
 
                 if (viewModel.FuncResult)
                 {
@@ -456,7 +456,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
                 }
 
                 var signalErrorViewModel = SignalErrorViewModel.Create(Signal.Value.ToString());
-                unused = SignalErrorDialogService.ShowDialog(new List<UICommand>(), Resources.Error, signalErrorViewModel);
+                SignalErrorDialogService.ShowDialog(new List<UICommand>(), Resources.Error, signalErrorViewModel);
                 if (signalErrorViewModel.IsCanceled)
                 {
                     // Restores only the current channel before reporting failure; Next then calls

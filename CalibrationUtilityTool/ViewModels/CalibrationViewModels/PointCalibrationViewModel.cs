@@ -106,8 +106,7 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
 
         public static Task<CalibrationStepViewModel> CreateAsync(MainWindowViewModel parentViewModel)
         {
-            var viewModel = ViewModelSource.Create(() => new PointCalibrationViewModel(parentViewModel));
-            return viewModel.Initialize();
+            return ViewModelSource.Create(() => new PointCalibrationViewModel(parentViewModel)).Initialize();
         }
 
         /// <summary>
@@ -117,11 +116,11 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
         private async Task<CalibrationStepViewModel> Initialize()
         {
             DisableUI();
-            var isInilialized = await InitializeSignal();
+            var isInitialized = await InitializeSignal();
             EnableUI();
             // On failure the error step is returned instead of this view model, and the caller
             // shows that one.
-            return isInilialized ? this : PointCalibrationErrorViewModel.Create(ParentViewModel, this);
+            return isInitialized ? this : PointCalibrationErrorViewModel.Create(ParentViewModel, this);
         }
 
         internal async Task<bool> InitializeSignal()

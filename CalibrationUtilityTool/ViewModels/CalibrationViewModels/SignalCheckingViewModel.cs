@@ -94,8 +94,8 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
             {
                 // Timeout setting values are summed and added to the device main timeout, e.g.
                 // main 1000 plus settings 200 and 300 gives 1500.
-                var channelMesurementTimeouts = ChannelSettings.FindAll(setting => setting.Type == "Timeout").Select(setting => Convert.ToInt32(setting.Value)).Sum();
-                return Device.CalibrationTree.MainTimeout.Value + channelMesurementTimeouts;
+                var channelMeasurementTimeouts = ChannelSettings.FindAll(setting => setting.Type == "Timeout").Select(setting => Convert.ToInt32(setting.Value)).Sum();
+                return Device.CalibrationTree.MainTimeout.Value + channelMeasurementTimeouts;
             }
         }
 

@@ -86,9 +86,9 @@ namespace CalibrationUtilityTool.ViewModels.CalibrationViewModels
             {
                 // Only each sensor's first channel decides its columns, so every channel is
                 // assumed to have the same coefficient list.
-                var channels = sensor.Channels.FirstOrDefault();
+                var firstChannel = sensor.Channels.FirstOrDefault();
 
-                var calibrationCoefficients = channels?.CalibrationAlgorithm.CalibrationCoefficients;
+                var calibrationCoefficients = firstChannel?.CalibrationAlgorithm.CalibrationCoefficients;
 
                 if (calibrationCoefficients != null)
                 {
